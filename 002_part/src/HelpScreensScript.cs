@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Holds no state or behaviour of its own.
+/// </summary>
+[Serializable]
+public class HelpScreensScript : MonoBehaviour
+{
+	public HelpScreensScript()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

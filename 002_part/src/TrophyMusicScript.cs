@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TrophyMusicScript : MonoBehaviour
+{
+    public bool m_bAudioEnabled;
+    public virtual void  Start ()
+    {
+        bool bOK = true;
+        // Any nonzero saved SoundEnabled value counts as on; a missing key defaults to 0, so music
+        // stays silent.
+        m_bAudioEnabled = !(PlayerPrefs.GetInt("SoundEnabled", 0) == 0);
+        if (m_bAudioEnabled == bOK)
+            audio.Play();
+    }
+    
+    public virtual void  Main ()
+    {
+    }
+}
