@@ -62,6 +62,7 @@ public class MainMenuAudioManager : MonoBehaviour
 		audio.pitch = 1f;
 		audio.PlayOneShot(sfxMusicOff);
 		m_bAudioEnabled = false;
+		PlayerPrefs.SetInt("SoundEnabled", 0);
 	}
 
 	public virtual void AudioOn()
@@ -70,6 +71,7 @@ public class MainMenuAudioManager : MonoBehaviour
 		audio.pitch = 1f;
 		audio.PlayOneShot(sfxMusicOn);
 		m_bAudioEnabled = true;
+		PlayerPrefs.SetInt("SoundEnabled", 1);
 	}
 
 	public virtual void PageFlip()

@@ -369,8 +369,8 @@ public class MasterEventHandlerScript : MonoBehaviour
 
                     Transform[] path = new Transform[childCount];
                     populateTransform(i, path);
-                    // This moves the object this script is on, not the pooled sprite.
-                    gameObject.transform.position = new Vector3(0, 0.52f, -10.5f);
+                    // The pooled sprite starts from the spawn point, as an instantiated one does.
+                    gameObjectFromIndex.transform.position = new Vector3(0, 0.52f, -10.5f);
                     baseEntityEventScript.startObjectOnPath(path, m_fEntitySpeed);
                     _mySpriteManager.AddSprite(masterSpritePreLoadContainer.GetGameObjectFromIndex(nextAvailableIndex,
                         m_sSpawnEntityType));

@@ -239,7 +239,7 @@ public class TrophyTrackerScript : MonoBehaviour
 		// from 0 up to a cap of 4, and reports "All<Area>L<tier>" to Game Center on iPhone only.
 		// It then shows a banner whose colour and text follow the tier, and sets the per-area
 		// trophy flag.
-		if (levelName == "Friendly Skies")
+		if (levelName == "Scary Skies")
 		{
 			int skyLevelSaved = PlayerPrefs.GetInt("SKA");
 			int SkyTotal = PlayerPrefs.GetInt("SkyTotal");
