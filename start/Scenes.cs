@@ -10,6 +10,46 @@ public static partial class Scenes
 	public static void Register()
 	{
 		Engine.RegisterScene("Sample", -1, Sample);
+		Engine.RegisterScene("StinkyMainMenu", 0, MainMenu);
+		Engine.RegisterScene("StinkyMain", 1, Game);
+		Engine.RegisterScene("StinkyTrophyRoom", 2, TrophyRoom);
+		Engine.RegisterScene("Storyboard", -1, Storyboard);
+	}
+
+	// An object at a place in viewport space (for GUI elements) or the world, under a parent.
+	static GameObject Make(string name, float x = 0, float y = 0, Transform parent = null)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.position = new Vector3(x, y, 0);
+		go.transform.parent = parent;
+		return go;
+	}
+
+	// A GUI texture button with a blank placeholder texture.
+	static GameObject Button(string name, float x, float y, Transform parent = null)
+	{
+		GameObject go = Make(name, x, y, parent);
+		go.AddComponent<GUITexture>().texture = new Texture2D(64, 64);
+		return go;
+	}
+
+	static GUIText Text(string name, float x, float y, Transform parent = null)
+	{
+		return Make(name, x, y, parent).AddComponent<GUIText>();
+	}
+
+	static AudioClip Clip(string name)
+	{
+		return new AudioClip { name = name };
+	}
+
+	static GameObject MainCamera(string name = "Main Camera")
+	{
+		GameObject camera = Make(name);
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		camera.AddComponent<GameMainController_OnCamera>();
+		return camera;
 	}
 
 	// The helper scripts' sample: a timer, a rotating object, the two kept objects, the news and

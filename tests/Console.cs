@@ -28,6 +28,24 @@ public static class Player
 		return output.ToString();
 	}
 
+	// Runs more commands in the scene that Play left running; returns what they printed.
+	public static string Run(string commands)
+	{
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			foreach (string line in commands.Split("; ")) Program.Run(line);
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		Assert.True(Engine.Errors == 0, output.ToString());
+		return output.ToString();
+	}
+
 	// The text after "name: " in the last `show` that printed it.
 	public static string Shown(string output, string name)
 	{
