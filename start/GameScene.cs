@@ -61,7 +61,7 @@ public static partial class Scenes
 		controller.m_sEventSpawnEntityType = "bird";
 		controller.m_go_Levels = new GameObject[levels.Length];
 		for (int i = 0; i < levels.Length; i++)
-			controller.m_go_Levels[i] = levels[i] == "level" ? Make("level" + (i + 1), 0, 0, group.transform) : null;
+			controller.m_go_Levels[i] = levels[i] == "level" ? Make(name + "_level" + (i + 1), 0, 0, group.transform) : null;
 		return group;
 	}
 
