@@ -43,6 +43,9 @@ public class SampleTests
 		Assert.Equal("Third", Player.Shown(shows[2], "NewsLoader"));
 		Assert.Equal("Second", Player.Shown(shows[3], "NewsLoader"));
 		Assert.Equal(Player.Shown(shows[1], "NewsLoader"), Player.Shown(shows[4], "NewsLoader"));
+		// After a reload only the new scene's loader and feed answer: each item comes once.
+		Player.Run("load Sample; wait 0.1");
+		Assert.Equal(3, GameObject.Find("NewsLoader").GetComponent<NewsLoader>().m_NewsList.Count);
 
 		File.WriteAllText(news, "");
 		output = Player.Play("Sample", "wait 0.1; show");

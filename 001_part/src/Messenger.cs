@@ -5,56 +5,47 @@ using System.Collections.Generic;
 // Once that object is destroyed its listeners are dropped and no longer called.
 public static class Messenger
 {
-	private static Dictionary<string, List<KeyValuePair<GameObject, Callback>>> s_Listeners = new Dictionary<string, List<KeyValuePair<GameObject, Callback>>>();
-
 	public static void AddListener(GameObject owner, string eventType, Callback handler)
 	{
-		List<KeyValuePair<GameObject, Callback>> list;
-		if (!s_Listeners.TryGetValue(eventType, out list))
-		{
-			list = new List<KeyValuePair<GameObject, Callback>>();
-			s_Listeners[eventType] = list;
-		}
-		list.Add(new KeyValuePair<GameObject, Callback>(owner, handler));
+		Listeners<Callback>.Add(owner, eventType, handler);
 	}
 
 	public static void BroadcastToAllListeners(string eventType)
 	{
-		List<KeyValuePair<GameObject, Callback>> list;
-		if (!s_Listeners.TryGetValue(eventType, out list)) { return; }
-		list.RemoveAll(l => l.Key == null); // destroyed owners
-		// A copy, so listeners may add listeners; an owner destroyed meanwhile is skipped.
-		foreach (KeyValuePair<GameObject, Callback> l in list.ToArray())
-		{
-			if (l.Key != null) { l.Value(); }
-		}
+		foreach (Callback listener in Listeners<Callback>.Of(eventType)) { listener(); }
 	}
 }
 
 // Same, with one argument passed by reference to every listener in turn.
 public static class Messenger<T>
 {
-	private static Dictionary<string, List<KeyValuePair<GameObject, Callback<T>>>> s_Listeners = new Dictionary<string, List<KeyValuePair<GameObject, Callback<T>>>>();
-
 	public static void AddListener(GameObject owner, string eventType, Callback<T> handler)
 	{
-		List<KeyValuePair<GameObject, Callback<T>>> list;
-		if (!s_Listeners.TryGetValue(eventType, out list))
-		{
-			list = new List<KeyValuePair<GameObject, Callback<T>>>();
-			s_Listeners[eventType] = list;
-		}
-		list.Add(new KeyValuePair<GameObject, Callback<T>>(owner, handler));
+		Listeners<Callback<T>>.Add(owner, eventType, handler);
 	}
 
 	public static void BroadcastToAllListeners(string eventType, ref T arg1)
 	{
-		List<KeyValuePair<GameObject, Callback<T>>> list;
-		if (!s_Listeners.TryGetValue(eventType, out list)) { return; }
-		list.RemoveAll(l => l.Key == null); // destroyed owners
-		foreach (KeyValuePair<GameObject, Callback<T>> l in list.ToArray())
-		{
-			if (l.Key != null) { l.Value(ref arg1); }
-		}
+		foreach (Callback<T> listener in Listeners<Callback<T>>.Of(eventType)) { listener(ref arg1); }
+	}
+}
+
+// The listeners of each event, with the objects they belong to.
+static class Listeners<Handler>
+{
+	private static Dictionary<string, List<KeyValuePair<GameObject, Handler>>> s_Listeners = new Dictionary<string, List<KeyValuePair<GameObject, Handler>>>();
+
+	public static void Add(GameObject owner, string eventType, Handler handler)
+	{
+		if (!s_Listeners.ContainsKey(eventType)) { s_Listeners[eventType] = new List<KeyValuePair<GameObject, Handler>>(); }
+		s_Listeners[eventType].Add(new KeyValuePair<GameObject, Handler>(owner, handler));
+	}
+
+	// The listeners whose objects still stand; the others are dropped. A copy, so listeners may add listeners.
+	public static List<Handler> Of(string eventType)
+	{
+		if (!s_Listeners.ContainsKey(eventType)) { return new List<Handler>(); }
+		s_Listeners[eventType].RemoveAll(l => l.Key == null);
+		return s_Listeners[eventType].ConvertAll(l => l.Value);
 	}
 }

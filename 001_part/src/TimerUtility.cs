@@ -17,7 +17,7 @@ public class TimerUtility : MonoBehaviour
 
 	public void AddCallback(Callback callback)
 	{
-		if (callback != null) { m_Callbacks.Add(callback); }
+		m_Callbacks.Add(callback);
 	}
 
 	// (Re)starts the count from Duration.

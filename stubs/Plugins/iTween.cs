@@ -73,9 +73,7 @@ public class iTween : MonoBehaviour
         tween.args = args;
         tween.delay = args.Contains("delay") ? Num(args["delay"]) : 0f;
         tween.duration = args.Contains("time") ? Num(args["time"]) : 1f;
-        // Without an "easetype" iTween eases out exponentially; a path at a speed goes at that speed.
-        if (args.Contains("easetype")) tween.ease = args["easetype"].ToString().ToLowerInvariant();
-        else tween.ease = args.Contains("path") ? "linear" : "easeoutexpo";
+        tween.ease = args.Contains("easetype") ? args["easetype"].ToString().ToLowerInvariant() : "linear";
 
         running.RemoveAll(t => t == null || t.done);
         running.Add(tween);
@@ -114,23 +112,23 @@ public class iTween : MonoBehaviour
             case Kind.MoveTo:
                 from3 = tr.position;
                 if (args.Contains("path")) BuildPath();
-                else to3 = Goal(from3, "position", true);
+                else to3 = Goal(from3);
                 break;
             case Kind.MoveBy:
                 from3 = tr.position;
-                to3 = from3 + Goal(Vector3.zero, "amount", true);
+                to3 = from3 + Goal(Vector3.zero);
                 break;
             case Kind.ScaleTo:
                 from3 = tr.localScale;
-                to3 = Goal(from3, "scale", true);
+                to3 = Goal(from3);
                 break;
             case Kind.PunchScale:
                 from3 = tr.localScale;
-                to3 = Goal(Vector3.zero, "amount", true);
+                to3 = Goal(Vector3.zero);
                 break;
             case Kind.ShakePosition:
                 from3 = tr.position;
-                to3 = Goal(Vector3.zero, "amount", true);
+                to3 = Goal(Vector3.zero);
                 break;
             case Kind.FadeTo:
                 fromF = GetAlpha();
@@ -141,12 +139,8 @@ public class iTween : MonoBehaviour
                 toF = Num(args["volume"]);
                 break;
         }
-        if (args.Contains("speed") && (kind == Kind.MoveTo || kind == Kind.MoveBy))
-        {
-            float length = points != null ? reach[reach.Length - 1] : Vector3.Distance(from3, to3);
-            float speed = Num(args["speed"]);
-            duration = speed > 0f ? length / speed : 0f;
-        }
+        // A path at a speed takes as long as its length needs.
+        if (points != null && args.Contains("speed")) duration = reach[reach.Length - 1] / Num(args["speed"]);
     }
 
     void ApplyTween(float t)
@@ -157,14 +151,8 @@ public class iTween : MonoBehaviour
         switch (kind)
         {
             case Kind.Value:
-                float value = end ? toF : fromF + (toF - fromF) * e;
-                string onupdate = Str("onupdate");
-                if (onupdate != null)
-                {
-                    GameObject receiver = Receiver("onupdatetarget");
-                    if (receiver != null) receiver.SendMessage(onupdate, value);
-                }
-                return;
+                if (args.Contains("onupdate")) target.SendMessage(Str("onupdate"), end ? toF : fromF + (toF - fromF) * e);
+                break;
             case Kind.MoveTo:
             case Kind.MoveBy:
                 tr.position = Masked(tr.position, end ? to3 : points != null ? OnPath(e) : from3 + (to3 - from3) * e);
@@ -187,12 +175,6 @@ public class iTween : MonoBehaviour
                 target.audio.volume = end ? toF : fromF + (toF - fromF) * e;
                 break;
         }
-        string update = Str("onupdate");
-        if (update != null)
-        {
-            GameObject receiver = Receiver("onupdatetarget");
-            if (receiver != null) receiver.SendMessage(update);
-        }
     }
 
     void FinishTween()
@@ -200,41 +182,29 @@ public class iTween : MonoBehaviour
         done = true;
         running.Remove(this);
         Destroy(this);
-        string oncomplete = Str("oncomplete");
-        if (oncomplete == null) return;
-        GameObject receiver = Receiver("oncompletetarget");
-        if (receiver != null) receiver.SendMessage(oncomplete);
+        if (!args.Contains("oncomplete")) return;
+        GameObject receiver = args["oncompletetarget"] as GameObject;
+        (ReferenceEquals(receiver, null) ? target : receiver).SendMessage(Str("oncomplete"));
     }
 
     // ---- helpers ----
 
     static float Num(object o) { return System.Convert.ToSingle(o); }
 
-    string Str(string key) { return args.Contains(key) && args[key] != null ? args[key].ToString() : null; }
+    string Str(string key) { return args[key].ToString(); }
 
-    GameObject Receiver(string key)
+    // The goal vector: the Vector3 "amount", else start with the axes "x", "y", "z" that are
+    // given replaced; only those axes are then written.
+    Vector3 Goal(Vector3 start)
     {
-        GameObject given = args[key] as GameObject;
-        return !ReferenceEquals(given, null) ? given : target;
-    }
-
-    // The goal vector: the Vector3 (or Transform's position) under vectorKey, else start with
-    // the axes "x", "y", "z" that are given replaced; only those axes are then written.
-    Vector3 Goal(Vector3 start, string vectorKey, bool setMask)
-    {
-        object v = args[vectorKey];
-        if (v is Vector3) return (Vector3)v;
-        if (v is Transform) return ((Transform)v).position;
+        if (args["amount"] is Vector3 amount) return amount;
         Vector3 goal = start;
         if (args.Contains("x")) goal.x = Num(args["x"]);
         if (args.Contains("y")) goal.y = Num(args["y"]);
         if (args.Contains("z")) goal.z = Num(args["z"]);
-        if (setMask)
-        {
-            maskX = args.Contains("x");
-            maskY = args.Contains("y");
-            maskZ = args.Contains("z");
-        }
+        maskX = args.Contains("x");
+        maskY = args.Contains("y");
+        maskZ = args.Contains("z");
         return goal;
     }
 
@@ -248,11 +218,9 @@ public class iTween : MonoBehaviour
 
     void BuildPath()
     {
-        object p = args["path"];
         List<Vector3> list = new List<Vector3>();
         list.Add(from3);
-        if (p is Transform[]) foreach (Transform t in (Transform[])p) list.Add(t.position);
-        else if (p is Vector3[]) list.AddRange((Vector3[])p);
+        foreach (Transform t in (Transform[])args["path"]) list.Add(t.position);
         points = list.ToArray();
         reach = new float[points.Length];
         for (int i = 1; i < points.Length; i++) reach[i] = reach[i - 1] + Vector3.Distance(points[i - 1], points[i]);
@@ -317,18 +285,9 @@ public class iTween : MonoBehaviour
             case "easeinquad": return t * t;
             case "easeoutquad": return t * (2f - t);
             case "easeinoutquad": return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
-            case "easeincubic": return t * t * t;
-            case "easeoutcubic": return 1f - (1f - t) * (1f - t) * (1f - t);
-            case "easeinoutcubic": return t < 0.5f ? 4f * t * t * t : 1f - 4f * (1f - t) * (1f - t) * (1f - t);
-            case "easeinsine": return 1f - Mathf.Cos(t * Mathf.PI / 2f);
             case "easeoutsine": return Mathf.Sin(t * Mathf.PI / 2f);
-            case "easeinoutsine": return (1f - Mathf.Cos(t * Mathf.PI)) / 2f;
-            case "easeoutexpo": return 1f - (float)System.Math.Pow(2.0, -10.0 * t);
             case "easeinback": return t * t * ((back + 1f) * t - back);
-            case "easeoutback": { float u = 1f - t; return 1f - u * u * ((back + 1f) * u - back); }
-            case "bounce":
-            case "easeoutbounce": return Bounce(t);
-            case "easeinbounce": return 1f - Bounce(1f - t);
+            case "bounce": return Bounce(t);
             default: return t;
         }
     }

@@ -14,7 +14,6 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Color color = Color.white;
-		public Texture mainTexture;
 		public Vector2 mainTextureOffset;
 
 		internal Material Copy() { return (Material)MemberwiseClone(); }

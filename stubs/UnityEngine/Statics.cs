@@ -9,7 +9,6 @@ namespace UnityEngine
 	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class YieldInstruction { }
 
@@ -29,7 +28,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public const float FrameLength = 1f / 30;
+		internal const float FrameLength = 1f / 30;
 		internal static double s_Time;
 
 		public static float timeScale = 1;
