@@ -72,12 +72,13 @@ public class GameTests
 	[Fact]
 	public void PassingTheAdvanceValueStartsTheNextGroupAndCountsTheLevelsCollects()
 	{
-		string output = Game("", Hits("Points1_DonutReal", 7) + "; wait 1.5; show");
+		string output = Game("", "hit Stinky Points3_CakeToon; " + Hits("Points1_DonutReal", 5) + "; wait 1.5; show");
 		Assert.Equal(1, ActiveGroup);
 		Assert.Equal("Scary Skies", Player.Shown(output, "LevelName"));
 		output = Player.Run("wait 13; show");
-		Assert.Equal("Donuts: \t7 \\ 7", Player.Shown(output, "DonutScore"));
+		Assert.Equal("Donuts: \t5 \\ 5", Player.Shown(output, "DonutScore"));
 		Assert.Equal("Pies:\t\t0 \\ 0", Player.Shown(output, "PieScore"));
+		Assert.Equal("Cakes: \t1 \\ 1", Player.Shown(output, "CakeScore"));
 		Assert.Contains("SKYTrophy\ti\t1", Prefs);
 		Assert.Equal("Sky High", GameObject.Find("TrophyStats").GetComponent<TrophyTrackerScript>().m_go_TrophyGUIText.text);
 
