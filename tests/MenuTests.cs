@@ -28,6 +28,10 @@ public class MenuTests
 			+ "send MenuGUIController AudioOff; click HelpBtn");
 		Assert.Matches(@"AudioOn\n.+ plays MusicOn once\n> click HelpBtn\n.+ plays Click\d once\n> click HelpRightBtn\n.+ plays PageTurn once\n"
 			+ @"> click HelpCloseBtn\n.+ plays Exit1 once\n> send MenuGUIController AudioOff\n.+ plays MusicOff once\n> click HelpBtn\n\z", output);
+		// The switch is saved for the game's other sounds.
+		Assert.Contains("SoundEnabled\ti\t0", File.ReadAllText(Engine.PrefsFile));
+		Player.Run("send MenuGUIController AudioOn");
+		Assert.Contains("SoundEnabled\ti\t1", File.ReadAllText(Engine.PrefsFile));
 	}
 
 	[Fact]
