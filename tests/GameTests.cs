@@ -150,12 +150,13 @@ public class GameTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(z + 2, level.position.z, 0.01f);
 
-		Player.Run(Hits("Enemy", 5) + "; wait 4; send GameController ResetAllGameComponents; wait 2");
+		Player.Run(Hits("Enemy", 5) + "; wait 4; send GameController ResetAllGameComponents; wait 0.1");
 		Assert.Equal(0, Script<ScoreControllerScript>("ScoreController").GetScore());
 		Assert.Equal(5, Script<HealthControllerScript>("StinkyLifeBar").m_iStinkyLife);
+		Player.Run(Hits("Points1_DonutReal", 7) + "; wait 2");
+		Assert.Equal(120, Script<ScoreControllerScript>("ScoreController").GetScore());
+		Assert.Equal(1, ActiveGroup);
 		Assert.Equal(1.6f, GameObject.Find("GameOverUI").transform.position.y, 0.01f);
-		Player.Run("hit Stinky Points1_DonutReal; wait 0.1");
-		Assert.Equal(10, Script<ScoreControllerScript>("ScoreController").GetScore());
 	}
 
 	[Fact]

@@ -599,6 +599,7 @@ public class GroupManagerScript : MonoBehaviour
 	
 		// reset active vars
 		m_NumConsecutiveCollections = 0;
+		m_bUpdateZForGameOver1 = m_bUpdateZForGameOver2 = false;
 		// The fall speed is set to 1 only after group 0 has been activated, so that group is
 		// started with the speed left over from the last game.
 		m_fFallSpeed = 1;

@@ -986,7 +986,8 @@ public class TrophyTrackerScript : MonoBehaviour
 					PlayerPrefs.SetInt("LA2", 1);
 					PlayerPrefs.SetInt("LightningTrophy", 1);					
 					m_go_TrophyGUITexture.color = color2;
-					GameCenterBinding.reportAchievement("15Lightning", 100.0f);
+					if (Application.platform == RuntimePlatform.IPhonePlayer)
+						GameCenterBinding.reportAchievement("15Lightning", 100.0f);
 					StartCoroutine(RunGUI());
 					m_go_TrophyGUIText.text = LightningAchieveText2;
 				}					
