@@ -25,13 +25,13 @@ public class GameTests
 	[Fact]
 	public void PoolsFillThenTheHowToDialogThenTheCountdownStartsTheFirstGroup()
 	{
-		string output = Player.Play("StinkyMain", "wait 0.1");
+		Player.Play("StinkyMain", "wait 0.1");
 		foreach (string pooled in new[] { "Bird(Clone)", "Bat(Clone)", "Beetle(Clone)" })
 			Assert.Equal(2, Engine.SceneObjects().Count(go => go.name == pooled && go.transform.position.z == -500));
 		Assert.True(GameObject.Find("HowToPlay"));
 		Assert.False(GameObject.Find("Countdown"));
 		Transform level = GameObject.Find("Group1_level1").transform;
-		output = Player.Run("wait 1; click HowToPlay; wait 1; show");
+		string output = Player.Run("wait 1; click HowToPlay; wait 1; show");
 		Assert.False(GameObject.Find("HowToPlay"));
 		Assert.Equal("2", Player.Shown(output, "Countdown"));
 		Assert.Equal(0, level.position.z);
