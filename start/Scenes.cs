@@ -43,9 +43,9 @@ public static partial class Scenes
 		return new AudioClip { name = name };
 	}
 
-	static GameObject MainCamera(string name = "Main Camera")
+	static GameObject MainCamera()
 	{
-		GameObject camera = Make(name);
+		GameObject camera = Make("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		camera.AddComponent<GameMainController_OnCamera>();

@@ -24,9 +24,9 @@ public class SampleTests
 		Assert.Equal(Remaining(shows[2]) - 1, Remaining(shows[3]), 0.05f);
 		Assert.DoesNotContain("Finished events called!", output);
 		Assert.False(GameObject.Find("Timer").particleEmitter.emit);
-		Program.Run("wait 1");
+		Player.Run("wait 1");
 		Assert.True(GameObject.Find("Timer").particleEmitter.emit);
-		Program.Run("show");
+		Player.Run("show");
 		Assert.Contains("Finished events called!", Engine.Labels);
 	}
 
@@ -59,8 +59,7 @@ public class SampleTests
 		Player.Play("Sample", "set Rotater Rotater m_Speed 30; wait 1");
 		Vector3 turned = GameObject.Find("Rotater").transform.eulerAngles;
 		Assert.Equal(new Vector3(30, 30, 30), turned);
-		Program.Run("set Rotater Rotater m_OnlyY true");
-		Program.Run("wait 0.1");
+		Player.Run("set Rotater Rotater m_OnlyY true; wait 0.1");
 		Assert.Equal(new Vector3(30, 120, 30), GameObject.Find("Rotater").transform.eulerAngles);
 	}
 
@@ -77,7 +76,7 @@ public class SampleTests
 		ResetStatics(typeof(PlatformExtraInfo));
 		Player.Play("Sample", "wait 0.1");
 		GameObject data = GameObject.Find("PersistentData"), info = GameObject.Find("PlatformExtraInfo"), timer = GameObject.Find("Timer");
-		Program.Run("load Sample");
+		Player.Run("load Sample");
 		Assert.False(timer);
 		Assert.Same(data, GameObject.Find("PersistentData"));
 		Assert.Same(info, GameObject.Find("PlatformExtraInfo"));
