@@ -133,7 +133,9 @@ public class GameTests
 		Assert.Equal("High Score: 500", Player.Shown(output, "HighScore"));
 		Assert.Equal("", Player.Shown(output, "BeatHighScore"));
 		Assert.Equal("StinkyEnd1", Script<GameOverUIMasterScript>("GameOverUI").m_go_StinkyEndSprites.texture.name);
-		Player.Run("click MainMenu; wait 0.6");
+		Player.Run("click MainMenu; wait 0.1");
+		Assert.InRange(GameObject.Find("BlackBack").guiTexture.color.a, 0.05f, 0.45f);
+		Player.Run("wait 0.5");
 		Assert.True(GameObject.Find("MenuGUIController"));
 		Assert.False(GameObject.Find("GameController"));
 	}
@@ -153,6 +155,9 @@ public class GameTests
 		Player.Run(Hits("Enemy", 5) + "; wait 4; send GameController ResetAllGameComponents; wait 0.1");
 		Assert.Equal(0, Script<ScoreControllerScript>("ScoreController").GetScore());
 		Assert.Equal(5, Script<HealthControllerScript>("StinkyLifeBar").m_iStinkyLife);
+		z = level.position.z;
+		Player.Run("wait 1");
+		Assert.Equal(z + 1, level.position.z, 0.01f);
 		Player.Run(Hits("Points1_DonutReal", 7) + "; wait 2");
 		Assert.Equal(120, Script<ScoreControllerScript>("ScoreController").GetScore());
 		Assert.Equal(1, ActiveGroup);

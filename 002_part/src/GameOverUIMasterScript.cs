@@ -104,15 +104,14 @@ public class GameOverUIMasterScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unlike the other buttons, the cover snaps to half alpha at once, yet the scene change still
-	/// waits 0.5 s.
+	/// Like the other buttons, fades the black cover to full over 0.5 s, then changes the scene.
 	/// </summary>
 	public virtual IEnumerator MainMenuPressed()
 	{
 		if (!m_bMenuPaused)
 		{
 			m_go_BlackBack.active = true;
-			iTween.FadeTo(m_go_BlackBack, new Hash { { "alpha", 0.5f }, { "time", 0f } });
+			iTween.FadeTo(m_go_BlackBack, new Hash { { "alpha", 1 }, { "time", 0.5f } });
 			yield return new WaitForSeconds(0.5f);
 			if (Application.platform == RuntimePlatform.IPhonePlayer)
 			{

@@ -594,15 +594,13 @@ public class GroupManagerScript : MonoBehaviour
 		
 		
 		// start group management
+		m_fFallSpeed = 1;
 		GroupControllerScript  groupScpt2 = (GroupControllerScript) m_gos_GroupTypes[m_iActiveGroup].GetComponent("GroupControllerScript");
 		groupScpt2.ActivateGroup(_mySpriteManager, m_fFallSpeed);
 	
 		// reset active vars
 		m_NumConsecutiveCollections = 0;
 		m_bUpdateZForGameOver1 = m_bUpdateZForGameOver2 = false;
-		// The fall speed is set to 1 only after group 0 has been activated, so that group is
-		// started with the speed left over from the last game.
-		m_fFallSpeed = 1;
 	}
 
 
