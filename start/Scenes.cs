@@ -14,6 +14,7 @@ public static partial class Scenes
 		Engine.RegisterScene("StinkyMain", 1, Game);
 		Engine.RegisterScene("StinkyTrophyRoom", 2, TrophyRoom);
 		Engine.RegisterScene("Storyboard", -1, Storyboard);
+		Engine.RegisterScene("PrefabTest", -1, PrefabTest);
 	}
 
 	// An object at a place in viewport space (for GUI elements) or the world, under a parent.
@@ -72,5 +73,15 @@ public static partial class Scenes
 		example.AddComponent<CallbackExample>();
 		example.AddComponent<AudioSource>();
 		example.AddComponent<Renderer>();
+	}
+
+	// The runtime-prefab test: a cube prefab that the script copies into a grid, and two materials.
+	static void PrefabTest()
+	{
+		GameObject cube = new GameObject("Cube");
+		cube.AddComponent<Renderer>();
+		testPrefabAtRuntime test = new GameObject("PrefabTest").AddComponent<testPrefabAtRuntime>();
+		test.cube = Engine.Prefab(cube);
+		test.materialList = new[] { new Material { name = "Red" }, new Material { name = "Blue" } };
 	}
 }
