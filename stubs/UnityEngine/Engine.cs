@@ -17,6 +17,8 @@ namespace UnityEngine
 		static readonly Dictionary<object, Tuple<string, Action>> s_Scenes = new Dictionary<object, Tuple<string, Action>>();
 		static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
 		internal static bool s_Building;
+		// A scene LoadScene built whose scripts have not woken yet.
+		static bool s_Asleep;
 		static int s_Frame;
 
 		// Exceptions thrown by scripts, which Unity logs and goes on from.
@@ -48,10 +50,14 @@ namespace UnityEngine
 		{
 			Application.LoadLevel(name);
 			EndOfFrame(false);
+			s_Asleep = true;
 		}
 
+		// Wakes the scene LoadScene built; later objects wake as they are loaded, made or activated.
 		public static void Wake()
 		{
+			if (!s_Asleep) return;
+			s_Asleep = false;
 			Wake(SceneObjects());
 		}
 
@@ -166,7 +172,7 @@ namespace UnityEngine
 			Wake(scripts);
 		}
 
-		internal static void Wake(List<MonoBehaviour> scripts)
+		static void Wake(List<MonoBehaviour> scripts)
 		{
 			foreach (MonoBehaviour script in scripts)
 				if (script && !script.m_Awake) Call(script, "Main", null, false);
@@ -185,7 +191,7 @@ namespace UnityEngine
 		internal static void Activate(GameObject go)
 		{
 			if (!go.m_InScene || s_Building) return;
-			Wake(go.m_Components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
+			Wake(new List<GameObject> { go });
 		}
 
 		internal static void Send(GameObject go, string methodName, object value, bool hasValue)
