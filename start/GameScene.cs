@@ -32,7 +32,7 @@ public static partial class Scenes
 		handler.m_fEntitySpeed = 10;
 		handler.m_go_EventEntity = Prefabs["PathEnemy"];
 		GameObject path = Make("Path", 0, 0, level.transform);
-		Make("Point1", 2, 0.52f, path.transform).transform.position = new Vector3(2, 0.52f, 0);
+		Make("Point1", 2, 0.52f, path.transform);
 		Make("Point2", 0, 0.52f, path.transform).transform.position = new Vector3(0, 0.52f, 10);
 		handler.m_pathPoints = new[] { path };
 		handler.m_fDelayBetweenAttacks = new[] { 0.5f, 0.5f, 0.5f };
