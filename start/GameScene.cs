@@ -171,9 +171,6 @@ public static partial class Scenes
 		GameObject stats = Make("LevelEndStats");
 		LevelEndScript levelEnd = stats.AddComponent<LevelEndScript>();
 		levelEnd.m_go_TrophyStats = trophies;
-		// The name banner's leaving resets the counts; it stays until the cake counter, which
-		// starts 10.5 s in, has read them (at the code's default of 9 s it never can).
-		levelEnd.LevelNameTime = 12;
 		levelEnd.m_go_LevelNameText = Text("LevelName", 0.5f, 1.12f, stats.transform);
 		levelEnd.m_go_LevelNameContainer = levelEnd.m_go_LevelNameText.gameObject;
 		levelEnd.m_go_LevelNameContainer.AddComponent<AudioSource>().clip = Clip("celebration");

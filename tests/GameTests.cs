@@ -90,7 +90,7 @@ public class GameTests
 	[Fact]
 	public void EventsSendEveryKindOfEntityAndHoldTheAdvanceUntilTheyHaveLeft()
 	{
-		Game("", Hits("Points1_DonutReal", 13) + "; wait 0.1");
+		Game("", "wait 5; " + Hits("Points1_DonutReal", 13) + "; wait 0.1");
 		Assert.Equal(3, ActiveGroup);
 		HashSet<string> seen = new HashSet<string>();
 		GroupManagerScript game = Script<GroupManagerScript>("GameController");

@@ -104,6 +104,9 @@ public class MenuTests
 		Assert.Equal("StinkyMain", Application.loadedLevelName);
 		Assert.True(GameObject.Find("GameController"));
 
+		Player.Play("Storyboard", "wait 0.6; fire; fire", null, false);
+		Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(iTween)), tween => ((iTween)tween).name == "BlackBack");
+
 		Player.Play("Storyboard", "wait 0.6; touch BlackBack; wait 0.4", null, false);
 		Assert.False(GameObject.Find("Storyboard"));
 		Assert.True(GameObject.Find("MenuGUIController"));

@@ -45,25 +45,25 @@ public class FartControllerScript : MonoBehaviour {
 		if(((System.Array)m_go_FartBarArray).Length > 0) {
 			for(var i  = 0; i < ((System.Array)m_go_FartBarArray).Length; i++) {
 				if(i < m_iIndexToDrain) {
-					var startFartWidth  = m_go_FartBarArray[i].transform.localScale.x;
+					var startFartWidth  = m_go_FartBarArray[i].transform.localScale.x / 0.16f;
 					// The callback goes to each bar, so every bar needs FartBarWidthManager.
 					var iTweenValues  = iTween.Hash(new object[]{"from",startFartWidth, "to",0, "time",barDrainTime, "onupdate","resetBarWidth", "easetype","linear"});
 					iTween.ValueTo(m_go_FartBarArray[i], iTweenValues);
 					iTween.ScaleTo(tapText, new Hashtable{{ "x", 0 },{ "y", 0 },{ "time", 0.5f },});
 				} else if(i == m_iIndexToDrain) {
-					var startFartWidth1  = m_go_FartBarArray[i].transform.localScale.x;
+					var startFartWidth1  = m_go_FartBarArray[i].transform.localScale.x / 0.16f;
 					var iTweenValues1  = iTween.Hash(new object[]{"from",startFartWidth1, "to",0, "time",barDrainTime, "onupdate","resetBarWidth", "easetype","linear"});
 					iTween.ValueTo(m_go_FartBarArray[i], iTweenValues1);
 					iTween.ScaleTo(tapText, new Hashtable{{ "x", 0 },{ "y", 0 },{ "time", 0.5f },});
 				} else {
 					var newXValue  = 0;
-					var tempScale  = m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale;
+					var tempScale  = m_go_FartBarArray[i].transform.localScale;
 					tempScale.x = newXValue;
-					m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale = tempScale;
+					m_go_FartBarArray[i].transform.localScale = tempScale;
 					var newYValue  = 0;
-					var tempScale1  = m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale;
+					var tempScale1  = m_go_FartBarArray[i].transform.localScale;
 					tempScale1.y = newYValue;
-					m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale = tempScale1;
+					m_go_FartBarArray[i].transform.localScale = tempScale1;
 				}
 			}
 		}

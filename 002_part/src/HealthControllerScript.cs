@@ -20,8 +20,9 @@ public class HealthControllerScript : MonoBehaviour {
 
 	public virtual  void applyDamage ( int damageToDeal  )  {
 		m_iStinkyLife = m_iStinkyLife - damageToDeal;
-		// The bar is updated before GameOver; life may go below zero.
+		// The bar is updated before GameOver; life stops at zero.
 		if(m_iStinkyLife <= 0) {
+			m_iStinkyLife = 0;
 			updateLifeBar();
 			var gameControl  = gameController;
 			var scriptReference  = ((GroupManagerScript)(((GroupManagerScript)(gameControl.GetComponent("GroupManagerScript")))));

@@ -61,7 +61,9 @@ public class LevelEndScript : MonoBehaviour
 	
 	// Time Controls
 	public float LevelStatsDelay = 1;
-	public float LevelNameTime = 9;
+	// The banner leaves with the last counter's panel, once the cake counter has read the totals
+	// that EndLevelScreen clears.
+	public float LevelNameTime = 12;
 	
 	/// <summary>
 	/// Counters start 2, 4 and 6 seconds after the banner and stay up 6.5, 4.75 and 3 seconds, so

@@ -331,12 +331,12 @@ public class MasterEventHandlerScript : MonoBehaviour
         if (eventType == 0)
             for (int i = 0; i < Extensions.get_length(m_pathPoints); i = checked(i + 1))
             {
-                // The slot is reserved as soon as this call returns, even when the cached-sprite
-                // branch isn't taken, so the instantiate branch still uses up pool slots.
-                int nextAvailableIndex = masterSpritePreLoadContainer.GetNextAvailableIndex(m_sSpawnEntityType);
                 if (m_bIsTestCachedSprite)
                 {
                     if (m_bShouldTellSpawnsToInformGameOfPathComplete == isTrue) return;
+                    // The slot is reserved as soon as this call returns, so only a spawn that uses it
+                    // asks for one.
+                    int nextAvailableIndex = masterSpritePreLoadContainer.GetNextAvailableIndex(m_sSpawnEntityType);
                     // If the pool is exhausted, the rest of the paths get no entity this round.
                     if (nextAvailableIndex == -1)
                     {

@@ -173,8 +173,7 @@ public class TestStoryboardScript : MonoBehaviour
 
         }
 
-        // This check runs on every frame once enabled, even after an exit has begun, so a held
-        // button calls StartTheGame again each frame.
+        // This check runs on every frame once enabled, until an exit has begun.
         if (this.m_bClickToggle)
         {
             if (0 < Input.touchCount)
@@ -197,11 +196,13 @@ public class TestStoryboardScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Fades the black cover in over 0.1 s; iTween then calls GetOuttaHere on this object by name,
-    /// so renaming that method breaks the exit.
+    /// Stops taking input, so a held button starts one exit, and fades the black cover in over
+    /// 0.1 s; iTween then calls GetOuttaHere on this object by name, so renaming that method breaks
+    /// the exit.
     /// </summary>
     public virtual void StartTheGame()
     {
+        this.m_bClickToggle = false;
         iTween.FadeTo(this.m_go_BlackBack, new Hash { { "alpha", 1 }, { "time", 0.1f }, { "onComplete", "GetOuttaHere" }, { "onCompleteTarget", this.gameObject } });
     }
 
