@@ -65,7 +65,6 @@ public static partial class Scenes
 		new GameObject("PersistentData").AddComponent<PersistentData>();
 		PlatformExtraInfo info = new GameObject("PlatformExtraInfo").AddComponent<PlatformExtraInfo>();
 		info.m_BundleID = "com.sample.timer";
-		info.m_TestPlatform = PlatformExtraInfo.Platform.AUTO;
 		GameObject news = new GameObject("NewsLoader");
 		news.AddComponent<NewsLoader>().m_NewsText = news.AddComponent<GUIText>();
 		new GameObject("EndGamesAPI").AddComponent<EndGamesAPI>();

@@ -60,7 +60,7 @@ public class SampleTests
 		Vector3 turned = GameObject.Find("Rotater").transform.eulerAngles;
 		Assert.Equal(new Vector3(30, 30, 30), turned);
 		Player.Run("set Rotater Rotater m_OnlyY true; wait 0.1");
-		Assert.Equal(new Vector3(30, 120, 30), GameObject.Find("Rotater").transform.eulerAngles);
+		Assert.Equal(new Vector3(30, 33, 30), GameObject.Find("Rotater").transform.eulerAngles);
 	}
 
 	static void ResetStatics(Type type)
@@ -100,9 +100,9 @@ public class SampleTests
 		Assert.Equal(PlatformExtraInfo.Platform.ANDROID, Platform("com.game.kong", false, PlatformExtraInfo.Platform.AUTO));
 		Assert.True(PlatformExtraInfo.IsKongregate());
 		Assert.False(PlatformExtraInfo.IsAmazonStore());
-		Assert.Equal(PlatformExtraInfo.Platform.IOS, Platform("com.game.fb", false, PlatformExtraInfo.Platform.IOS));
+		Assert.Equal(PlatformExtraInfo.Platform.IOS, Platform("com.game.fb", true, PlatformExtraInfo.Platform.IOS));
 		Assert.True(PlatformExtraInfo.IsFacebook());
-		Assert.Equal(PlatformExtraInfo.Platform.AUTO, Platform("com.game.am", true, PlatformExtraInfo.Platform.AUTO));
+		Assert.Equal(PlatformExtraInfo.Platform.AMAZON_ANDROID, Platform("com.game.am", true, PlatformExtraInfo.Platform.AUTO));
 		Assert.True(PlatformExtraInfo.IsInternetReachable());
 		Application.internetReachability = NetworkReachability.NotReachable;
 		Assert.False(PlatformExtraInfo.IsInternetReachable());

@@ -95,7 +95,7 @@ public class PlatformExtraInfo : MonoBehaviour
 	
 	private static void SetPlatform()
 	{
-		if (s_TestMode || s_TestPlatform != Platform.AUTO)
+		if (s_TestMode && s_TestPlatform != Platform.AUTO)
 		{
 			s_Platform = s_TestPlatform;
 		}

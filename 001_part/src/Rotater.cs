@@ -8,7 +8,7 @@ public class Rotater : MonoBehaviour
     void Update()
     {
         if (!m_OnlyY) { this.transform.Rotate(m_Speed * Time.deltaTime, m_Speed * Time.deltaTime, m_Speed * Time.deltaTime); }
-        else { this.transform.Rotate(0, m_Speed, 0); }
+        else { this.transform.Rotate(0, m_Speed * Time.deltaTime, 0); }
 
     }
 }
