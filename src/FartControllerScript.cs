@@ -24,14 +24,14 @@ public class FartControllerScript : MonoBehaviour {
 	public virtual  void Start ()  {
 		// Needs an object named GameController carrying GroupManagerScript.
 		var gameControl  = GameObject.Find("GameController");
-		var scriptReference  = ((GroupManagerScript)(((GroupManagerScript)(gameControl.GetComponent("GroupManagerScript")))));
-		farticleScript = ((StinkyColor)(((StinkyColor)(m_go_Stinky.GetComponent("StinkyColor")))));
-		m_iNumCollectionRequiredToDing = ((int)(scriptReference.m_iPointModifierValues[0]));
+		var scriptReference  = (GroupManagerScript)gameControl.GetComponent("GroupManagerScript");
+		farticleScript = (StinkyColor)m_go_Stinky.GetComponent("StinkyColor");
+		m_iNumCollectionRequiredToDing = scriptReference.m_iPointModifierValues[0];
 		// Only the first bar starts visible, with zero scale.
-		if(((System.Array)m_go_FartBarArray).Length > 0) {
+		if(m_go_FartBarArray.Length > 0) {
 			m_iStinkyFart = 0;
 			updateFartBar();
-			for(var i  = 0; i < ((System.Array)m_go_FartBarArray).Length; i++) {
+			for(var i  = 0; i < m_go_FartBarArray.Length; i++) {
 				if(i > 0) {
 					m_go_FartBarArray[i].active = false;
 				}
@@ -42,8 +42,8 @@ public class FartControllerScript : MonoBehaviour {
 	public virtual  void ResetFartBar ( float barDrainTime  )  {
 		// Captured before the level is reset below, so bars up to the current level drain.
 		m_iIndexToDrain = m_iStinkyGroundPoundLevel;
-		if(((System.Array)m_go_FartBarArray).Length > 0) {
-			for(var i  = 0; i < ((System.Array)m_go_FartBarArray).Length; i++) {
+		if(m_go_FartBarArray.Length > 0) {
+			for(var i  = 0; i < m_go_FartBarArray.Length; i++) {
 				if(i < m_iIndexToDrain) {
 					var startFartWidth  = m_go_FartBarArray[i].transform.localScale.x / 0.16f;
 					// The callback goes to each bar, so every bar needs FartBarWidthManager.
@@ -71,8 +71,8 @@ public class FartControllerScript : MonoBehaviour {
 		// Tweens already started keep their own values, so resetting here does not stop the drain.
 		m_iStinkyGroundPoundLevel = 0;
 		var gameControl  = GameObject.Find("GameController");
-		var scriptReference  = ((GroupManagerScript)(((GroupManagerScript)(gameControl.GetComponent("GroupManagerScript")))));
-		m_iNumCollectionRequiredToDing = ((int)(scriptReference.m_iPointModifierValues[0]));
+		var scriptReference  = (GroupManagerScript)gameControl.GetComponent("GroupManagerScript");
+		m_iNumCollectionRequiredToDing = scriptReference.m_iPointModifierValues[0];
 		m_bAtMaxGp = false;
 		m_go_FartBarArray[0].active = true;
 	}
@@ -84,21 +84,21 @@ public class FartControllerScript : MonoBehaviour {
 
 	public virtual  void SetGroundPoundLevel ( int newLevel ,  int numCollectsReq  )  {
 		var gameControl  = GameObject.Find("GameController");
-		var scriptReference  = ((GroupManagerScript)(((GroupManagerScript)(gameControl.GetComponent("GroupManagerScript")))));
+		var scriptReference  = (GroupManagerScript)gameControl.GetComponent("GroupManagerScript");
 		var newArrayIndex  = newLevel;
 		// Levels past the table reuse its last entry: with 7 entries, level 9 reads index 6.
-		if(newArrayIndex >= ((System.Array)(scriptReference.m_iPointModifierValues)).Length) {
-			newArrayIndex = ((System.Array)(scriptReference.m_iPointModifierValues)).Length - 1;
+		if(newArrayIndex >= scriptReference.m_iPointModifierValues.Length) {
+			newArrayIndex = scriptReference.m_iPointModifierValues.Length - 1;
 		}
-		m_iNumCollectionRequiredToDing = ((int)(scriptReference.m_iPointModifierValues[newArrayIndex]));
+		m_iNumCollectionRequiredToDing = scriptReference.m_iPointModifierValues[newArrayIndex];
 		// Does not change the current level, only the count and requirement.
 		m_iStinkyFart = 0;
 	}
 
 	public virtual  void updateFartBar (   )  {
-		if(((System.Array)m_go_FartBarArray).Length > 0) {
+		if(m_go_FartBarArray.Length > 0) {
 			if(m_iStinkyFart == 0) {
-				for(var i  = 0; i < ((System.Array)m_go_FartBarArray).Length; i++) {
+				for(var i  = 0; i < m_go_FartBarArray.Length; i++) {
 					var newXValue  = 0;
 					var tempScale  = m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale;
 					tempScale.x = newXValue;
@@ -111,12 +111,12 @@ public class FartControllerScript : MonoBehaviour {
 			} else if(!(m_iStinkyFart > m_iNumCollectionRequiredToDing) && !m_bAtMaxGp) {
 				// m_iStinkyFart is a float, so this divides in floating point: a count of 3 of 10
 				// tweens 0.2 to 0.3.
-				var fillFraction  = ((float)(m_iStinkyFart / m_iNumCollectionRequiredToDing));
-				var startFraction  = ((float)((m_iStinkyFart - 1) / m_iNumCollectionRequiredToDing));
+				var fillFraction  = m_iStinkyFart / m_iNumCollectionRequiredToDing;
+				var startFraction  = (m_iStinkyFart - 1) / m_iNumCollectionRequiredToDing;
 				iTween.ShakePosition(m_go_FartBarArray[m_iStinkyGroundPoundLevel], new Hashtable{{ "x", 0.01f },{ "y", 0.01f },{ "time", 0.3f },});
 				if(m_iStinkyFart == m_iNumCollectionRequiredToDing) {
 					m_bShouldAdvance = true;
-					if(((m_iStinkyGroundPoundLevel + 1)) < ((System.Array)(m_go_FartBarArray)).Length) {
+					if(m_iStinkyGroundPoundLevel + 1 < m_go_FartBarArray.Length) {
 						// Keeps the current and next bars visible and hides the one below.
 						m_go_FartBarArray[m_iStinkyGroundPoundLevel + 1].active = true;
 						if(m_iStinkyGroundPoundLevel > 0) {
@@ -124,7 +124,7 @@ public class FartControllerScript : MonoBehaviour {
 						}
 					}
 				}
-				if(m_iStinkyGroundPoundLevel <= ((System.Array)m_go_FartBarArray).Length) {
+				if(m_iStinkyGroundPoundLevel <= m_go_FartBarArray.Length) {
 					// The level advances in markAsComplete only after this tween ends, so its last
 					// updates still land on the filled bar.
 					var iTweenValues  = iTween.Hash(new object[]{"from",startFraction, "to",fillFraction, "time",0.15f, "onupdate","changeFartWidth", "oncomplete","markAsComplete"});
@@ -152,7 +152,7 @@ public class FartControllerScript : MonoBehaviour {
 	}
 
 	public virtual  void changeFartWidth ( float newValue  )  {
-		if(((System.Array)m_go_FartBarArray).Length > 0) {
+		if(m_go_FartBarArray.Length > 0) {
 			var newXValue  = newValue * 0.16f;
 			var tempScale  = m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale;
 			tempScale.x = newXValue;

@@ -62,7 +62,7 @@ public class GameOverUIMasterScript : MonoBehaviour
 				iTween.MoveTo(m_go_PostingSpinner, new Hash { { "z", -5 }, { "delay", 0f }, { "time", 0f } });
 				int num = -5;
 				Vector3 position = m_go_PostingText.transform.position;
-				position.z = (float) num;
+				position.z = num;
 				m_go_PostingText.transform.position = position;
 			}
 		}

@@ -578,7 +578,7 @@ public class GroupManagerScript : MonoBehaviour
 			m_iActiveGroup = 0;
 	
 		// reset lifebar
-		GameObject lifecontroller  = (GameObject)GameObject.Find("StinkyLifeBar");
+		GameObject lifecontroller  = GameObject.Find("StinkyLifeBar");
 		HealthControllerScript healthScpt  = (HealthControllerScript)lifecontroller.GetComponent("HealthControllerScript");
 		healthScpt.m_iStinkyLife = (int)healthScpt.m_iMaxStinkyLife;
 		healthScpt.updateLifeBar();

@@ -25,7 +25,7 @@ public class HealthControllerScript : MonoBehaviour {
 			m_iStinkyLife = 0;
 			updateLifeBar();
 			var gameControl  = gameController;
-			var scriptReference  = ((GroupManagerScript)(((GroupManagerScript)(gameControl.GetComponent("GroupManagerScript")))));
+			var scriptReference  = (GroupManagerScript)gameControl.GetComponent("GroupManagerScript");
 			scriptReference.GameOver();
 		} else {
 			updateLifeBar();

@@ -290,7 +290,7 @@ public class LevelEndScript : MonoBehaviour
 			// shows the true count and the stored value is a whole number.
 			if (m_fDonutDial >= m_iDonutScore)
 			{
-				m_fDonutDial = m_iDonutScore * 1.0f;
+				m_fDonutDial = m_iDonutScore;
 				DonutRounded = (int)Mathf.Ceil(m_fDonutDial);
 				
 				m_iDonutStored = DonutRounded;
@@ -371,7 +371,7 @@ public class LevelEndScript : MonoBehaviour
 			
 			if (m_fPieDial >= m_iPieScore)
 			{
-				m_fPieDial = m_iPieScore * 1.0f;
+				m_fPieDial = m_iPieScore;
 				PieRounded = (int)Mathf.Ceil(m_fPieDial);
 				
 				m_iPieStored = PieRounded;
@@ -443,7 +443,7 @@ public class LevelEndScript : MonoBehaviour
 			
 			if (m_fCakeDial >= m_iCakeScore)
 			{
-				m_fCakeDial = m_iCakeScore * 1.0f;
+				m_fCakeDial = m_iCakeScore;
 				CakeRounded = (int)Mathf.Ceil(m_fCakeDial);
 				
 				m_iCakeStored = CakeRounded;

@@ -43,10 +43,10 @@ public class TrophiesOnTouch : MonoBehaviour
 
         if (0 < Input.touchCount)
         {
-            Touch theTouch = (Touch)Input.GetTouch(0);
+            Touch theTouch = Input.GetTouch(0);
             // Only the first touch, and only the frame it begins, counts as a press, so holding a
             // finger fires once.
-            if (theTouch.phase == TouchPhase.Began && this.guiTexture.HitTest((Vector3)theTouch.position))
+            if (theTouch.phase == TouchPhase.Began && this.guiTexture.HitTest(theTouch.position))
             {
                 this.OnPressBtn();
             }
@@ -57,7 +57,7 @@ public class TrophiesOnTouch : MonoBehaviour
 
     public virtual void Main()
     {
-        this.trophyMenuManager = (GameObject)GameObject.Find("TrophyScreenContainer");
+        this.trophyMenuManager = GameObject.Find("TrophyScreenContainer");
     }
 
 }

@@ -41,10 +41,10 @@ public class TrophyBackButton : MonoBehaviour
 
         if (0 < Input.touchCount)
         {
-            Touch theTouch = (Touch)Input.GetTouch(0);
+            Touch theTouch = Input.GetTouch(0);
             // The first touch counts only on the frame it begins, and only if it lands on this
             // button's GUI texture.
-            if (theTouch.phase == TouchPhase.Began && this.guiTexture.HitTest((Vector3)theTouch.position))
+            if (theTouch.phase == TouchPhase.Began && this.guiTexture.HitTest(theTouch.position))
             {
                 this.OnPressBtn();
             }
@@ -55,7 +55,7 @@ public class TrophyBackButton : MonoBehaviour
 
     public virtual void Main()
     {
-        this.trophyMenuManager = (GameObject)GameObject.Find("TrophyScreenContainer");
+        this.trophyMenuManager = GameObject.Find("TrophyScreenContainer");
     }
 
 }

@@ -36,10 +36,10 @@ public class TrophyGoToFromEnd : MonoBehaviour
 
         if (0 < Input.touchCount)
         {
-            Touch theTouch = (Touch)Input.GetTouch(0);
+            Touch theTouch = Input.GetTouch(0);
             // Checks only the first touch on the frame it begins, hit-tested against this button's
             // GUI texture.
-            if (theTouch.phase == TouchPhase.Began && this.guiTexture.HitTest((Vector3)theTouch.position))
+            if (theTouch.phase == TouchPhase.Began && this.guiTexture.HitTest(theTouch.position))
             {
                 this.OnPressBtn();
             }

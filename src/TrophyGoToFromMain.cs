@@ -34,9 +34,9 @@ public class TrophyGoToFromMain : MonoBehaviour
 
         if (0 < Input.touchCount)
         {
-            Touch theTouch = (Touch)Input.GetTouch(0);
+            Touch theTouch = Input.GetTouch(0);
             // Fires once per new first touch that lands inside this button's GUI texture.
-            if (theTouch.phase == TouchPhase.Began && this.guiTexture.HitTest((Vector3)theTouch.position))
+            if (theTouch.phase == TouchPhase.Began && this.guiTexture.HitTest(theTouch.position))
             {
                 this.OnPressBtn();
             }

@@ -36,10 +36,10 @@ public class TrophyMainMenuButton : MonoBehaviour
 
         if (0 < Input.touchCount)
         {
-            Touch theTouch = (Touch)Input.GetTouch(0);
+            Touch theTouch = Input.GetTouch(0);
             // Only the first touch on the frame it begins, landing inside the GUI texture,
             // triggers the press.
-            if (theTouch.phase == TouchPhase.Began && this.guiTexture.HitTest((Vector3)theTouch.position))
+            if (theTouch.phase == TouchPhase.Began && this.guiTexture.HitTest(theTouch.position))
             {
                 this.OnPressBtn();
             }
@@ -50,7 +50,7 @@ public class TrophyMainMenuButton : MonoBehaviour
 
     public virtual void Main()
     {
-        this.trophyMenuManager = (GameObject)GameObject.Find("TrophyScreenContainer");
+        this.trophyMenuManager = GameObject.Find("TrophyScreenContainer");
     }
 
 }

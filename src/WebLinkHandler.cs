@@ -34,7 +34,7 @@ public class WebLinkHandler : MonoBehaviour
             Touch touch = Input.GetTouch(0);
             // Only the first touch, at the moment it begins, is tested against this button's
             // texture.
-            if(touch.phase == TouchPhase.Began && ((GUIElement) this.guiTexture).HitTest(touch.position))
+            if(touch.phase == TouchPhase.Began && this.guiTexture.HitTest(touch.position))
                 this.OnPressBtn();
         }
     }

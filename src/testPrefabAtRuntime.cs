@@ -16,7 +16,7 @@ public class testPrefabAtRuntime : MonoBehaviour {
 		// Spawns a 7 by 5 grid of cubes at height 1.
 		for(var row  = 0; row < 5; row++) {
 		for(var column  = 0; column < 7; column++) {
-			var newGO  = (GameObject)(((GameObject)(Instantiate(cube, new Vector3(System.Convert.ToSingle(column), 1, System.Convert.ToSingle(row)), Quaternion.identity))));
+			var newGO  = (GameObject)Instantiate(cube, new Vector3(column, 1, row), Quaternion.identity);
 			cubeList.Push(newGO);
 		}
 		}
