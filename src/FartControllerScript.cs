@@ -51,19 +51,17 @@ public class FartControllerScript : MonoBehaviour {
 					iTween.ValueTo(m_go_FartBarArray[i], iTweenValues);
 					iTween.ScaleTo(tapText, new Hashtable{{ "x", 0 },{ "y", 0 },{ "time", 0.5f },});
 				} else if(i == m_iIndexToDrain) {
-					var startFartWidth1  = m_go_FartBarArray[i].transform.localScale.x / 0.16f;
-					var iTweenValues1  = iTween.Hash(new object[]{"from",startFartWidth1, "to",0, "time",barDrainTime, "onupdate","resetBarWidth", "easetype","linear"});
-					iTween.ValueTo(m_go_FartBarArray[i], iTweenValues1);
+					var startFartWidth  = m_go_FartBarArray[i].transform.localScale.x / 0.16f;
+					var iTweenValues  = iTween.Hash(new object[]{"from",startFartWidth, "to",0, "time",barDrainTime, "onupdate","resetBarWidth", "easetype","linear"});
+					iTween.ValueTo(m_go_FartBarArray[i], iTweenValues);
 					iTween.ScaleTo(tapText, new Hashtable{{ "x", 0 },{ "y", 0 },{ "time", 0.5f },});
 				} else {
-					var newXValue  = 0;
 					var tempScale  = m_go_FartBarArray[i].transform.localScale;
-					tempScale.x = newXValue;
+					tempScale.x = 0;
 					m_go_FartBarArray[i].transform.localScale = tempScale;
-					var newYValue  = 0;
-					var tempScale1  = m_go_FartBarArray[i].transform.localScale;
-					tempScale1.y = newYValue;
-					m_go_FartBarArray[i].transform.localScale = tempScale1;
+					tempScale = m_go_FartBarArray[i].transform.localScale;
+					tempScale.y = 0;
+					m_go_FartBarArray[i].transform.localScale = tempScale;
 				}
 			}
 		}
@@ -99,14 +97,12 @@ public class FartControllerScript : MonoBehaviour {
 		if(m_go_FartBarArray.Length > 0) {
 			if(m_iStinkyFart == 0) {
 				for(var i  = 0; i < m_go_FartBarArray.Length; i++) {
-					var newXValue  = 0;
 					var tempScale  = m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale;
-					tempScale.x = newXValue;
+					tempScale.x = 0;
 					m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale = tempScale;
-					var newYValue  = 0;
-					var tempScale1  = m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale;
-					tempScale1.y = newYValue;
-					m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale = tempScale1;
+					tempScale = m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale;
+					tempScale.y = 0;
+					m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale = tempScale;
 				}
 			} else if(!(m_iStinkyFart > m_iNumCollectionRequiredToDing) && !m_bAtMaxGp) {
 				// m_iStinkyFart is a float, so this divides in floating point: a count of 3 of 10
@@ -135,8 +131,7 @@ public class FartControllerScript : MonoBehaviour {
 	}
 
 	public virtual  void markAsComplete (   )  {
-		var isTrue  = true;
-		if(m_bShouldAdvance == isTrue) {
+		if(m_bShouldAdvance) {
 			m_bShouldAdvance = false;
 			m_iStinkyFart = 0;
 			// The level never passes 6; reaching 7 sets m_bAtMaxGp, which blocks fills until
@@ -153,14 +148,12 @@ public class FartControllerScript : MonoBehaviour {
 
 	public virtual  void changeFartWidth ( float newValue  )  {
 		if(m_go_FartBarArray.Length > 0) {
-			var newXValue  = newValue * 0.16f;
 			var tempScale  = m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale;
-			tempScale.x = newXValue;
+			tempScale.x = newValue * 0.16f;
 			m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale = tempScale;
-			var newYValue  = newValue * 0.12f;
-			var tempScale1  = m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale;
-			tempScale1.y = newYValue;
-			m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale = tempScale1;
+			tempScale = m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale;
+			tempScale.y = newValue * 0.12f;
+			m_go_FartBarArray[m_iStinkyGroundPoundLevel].transform.localScale = tempScale;
 		}
 	}
 }

@@ -49,8 +49,7 @@ public class GameOverUIMasterScript : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (m_bMenuPaused && m_bShouldCountDownTimer == flag)
+		if (m_bMenuPaused && m_bShouldCountDownTimer)
 		{
 			m_fPreviousTime += Time.deltaTime;
 			// Written as "not less than" so reaching the limit exactly also unpauses.
@@ -60,9 +59,8 @@ public class GameOverUIMasterScript : MonoBehaviour
 				m_bMenuPaused = false;
 				m_bShouldCountDownTimer = false;
 				iTween.MoveTo(m_go_PostingSpinner, new Hash { { "z", -5 }, { "delay", 0f }, { "time", 0f } });
-				int num = -5;
 				Vector3 position = m_go_PostingText.transform.position;
-				position.z = num;
+				position.z = -5;
 				m_go_PostingText.transform.position = position;
 			}
 		}

@@ -71,7 +71,7 @@ public class GroupManagerScript : MonoBehaviour
     GameObject LevelDisplayStuff;
     LevelEndScript LvlEndScpt;
     InGameMusicManager MusicScpt;
-    GameOverUIMasterScript gOuIMscpt;
+    GameOverUIMasterScript gameOverUIScpt;
 
 
     bool m_bAudioEnabled;
@@ -199,12 +199,9 @@ public class GroupManagerScript : MonoBehaviour
 	{
 		bool bFound = false;
 		int i = 0;
-		// This copy only fixes the loop bound. The match is tested against the live list, and at
-		// most the first matching entry is removed. Duplicate entries stay and will keep the event
-		// wait open.
-		GameObject[] cArr = activePathedObjectList.ToArray();
-	
-		for (i = 0; i < cArr.Length; i++)
+		// At most the first matching entry is removed. Duplicate entries stay and will keep the
+		// event wait open.
+		for (i = 0; i < activePathedObjectList.Count; i++)
 			if (activePathedObjectList[i] == inObj)
 			{
 				bFound = true;
@@ -232,8 +229,8 @@ public class GroupManagerScript : MonoBehaviour
 	/////////////////////////////////////////////////
 	public virtual void  HideHowToPlayScript ()
 	{
-		HowToPlayScript spritScpt = (HowToPlayScript)m_goActualSpawnedHowToOj.GetComponent("HowToPlayScript");
-		spritScpt.Die();
+		HowToPlayScript howToScpt = (HowToPlayScript)m_goActualSpawnedHowToOj.GetComponent("HowToPlayScript");
+		howToScpt.Die();
 	}
 
 	/////////////////////////////////////////////////
@@ -241,8 +238,8 @@ public class GroupManagerScript : MonoBehaviour
 	/////////////////////////////////////////////////
 	public virtual void  ShowHowToPlayDialog ()
 	{
-		HowToPlayScript spritScpt = (HowToPlayScript)m_goActualSpawnedHowToOj.GetComponent("HowToPlayScript");
-		spritScpt.MoveToHealth();
+		HowToPlayScript howToScpt = (HowToPlayScript)m_goActualSpawnedHowToOj.GetComponent("HowToPlayScript");
+		howToScpt.MoveToHealth();
 	}
 
 	/////////////////////////////////////////////////
@@ -392,9 +389,9 @@ public class GroupManagerScript : MonoBehaviour
 			// would be started every frame while the game-over flag stays set.
 			if (m_bUpdateZForGameOver2 == false)
 			{
-				Vector3 dood = Stinky.transform.position;
-				dood.y = 6.66f;
-				Stinky.transform.position = dood;
+				Vector3 stinkyPosition = Stinky.transform.position;
+				stinkyPosition.y = 6.66f;
+				Stinky.transform.position = stinkyPosition;
 				// Stinky is snapped to a fixed height first, then slides to x 0.5, z 0 over 0.75s;
 				// when that tween completes, GameOver1 runs, which chains GameOver2 and then
 				// GameOver3 through iTween onComplete callbacks on this object.
@@ -406,9 +403,7 @@ public class GroupManagerScript : MonoBehaviour
 		{
 			// Group advancement is held back until every pathed object has removed itself; an
 			// empty list means the event level has finished its paths.
-			var TheList = activePathedObjectList.ToArray();
-			
-			if (TheList.Length == 0)
+			if (activePathedObjectList.Count == 0)
 			InformOfEventComplete();
 		}
 		else
@@ -698,11 +693,11 @@ public class GroupManagerScript : MonoBehaviour
 		bool hasBeatScore = false;
 		
 
-		gOuIMscpt = (GameOverUIMasterScript)GameOverUIController.GetComponent("GameOverUIMasterScript");
+		gameOverUIScpt = (GameOverUIMasterScript)GameOverUIController.GetComponent("GameOverUIMasterScript");
 		// The message is cleared first and is replaced below only when the stored high score is
 		// beaten.
-		gOuIMscpt.StartCoroutine(gOuIMscpt.DisplayBeatPreviousScore(""));
-		gOuIMscpt.UpdateStinkySprites(m_iActiveGroup);
+		gameOverUIScpt.StartCoroutine(gameOverUIScpt.DisplayBeatPreviousScore(""));
+		gameOverUIScpt.UpdateStinkySprites(m_iActiveGroup);
 		
 		//first time
 		if ((highscore < score))
@@ -714,11 +709,11 @@ public class GroupManagerScript : MonoBehaviour
 			if (Application.platform == RuntimePlatform.IPhonePlayer)
 			GameCenterBinding.reportScore(highscore , "Down_The_HatchHighScoreBoard");
 			
-			gOuIMscpt.StartCoroutine(gOuIMscpt.DisplayBeatPreviousScore("New High Score!"));
+			gameOverUIScpt.StartCoroutine(gameOverUIScpt.DisplayBeatPreviousScore("New High Score!"));
 		}
 			
-		gOuIMscpt.SetLastScoreText(score);
-		gOuIMscpt.SetHighScoreText(highscore);
+		gameOverUIScpt.SetLastScoreText(score);
+		gameOverUIScpt.SetHighScoreText(highscore);
 	}
 	
 	/////////////////////////////////////////////////

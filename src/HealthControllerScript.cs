@@ -13,8 +13,6 @@ public class HealthControllerScript : MonoBehaviour {
 		// Clamps starting life to the maximum.
 		if(m_iStinkyLife >= m_iMaxStinkyLife) {
 			m_iStinkyLife = (int)m_iMaxStinkyLife;
-		} else {
-			m_iStinkyLife = m_iStinkyLife;
 		}
 	}
 
@@ -24,8 +22,7 @@ public class HealthControllerScript : MonoBehaviour {
 		if(m_iStinkyLife <= 0) {
 			m_iStinkyLife = 0;
 			updateLifeBar();
-			var gameControl  = gameController;
-			var scriptReference  = (GroupManagerScript)gameControl.GetComponent("GroupManagerScript");
+			var scriptReference  = (GroupManagerScript)gameController.GetComponent("GroupManagerScript");
 			scriptReference.GameOver();
 		} else {
 			updateLifeBar();
@@ -56,10 +53,9 @@ public class HealthControllerScript : MonoBehaviour {
 	}
 
 	public virtual  void changeHealthWidth ( float newValue  )  {
-		var newScaleXValue  = newValue;
 		// Scales the parent, so this object needs one.
 		var tempScale  = transform.parent.localScale;
-		tempScale.x = newScaleXValue;
+		tempScale.x = newValue;
 		transform.parent.localScale = tempScale;
 	}
 }

@@ -32,8 +32,7 @@ public class InGameMusicManager : MonoBehaviour
 	/// </summary>
 	public virtual void MusicChangeUp()
 	{
-		bool flag = true;
-		if (m_bAudioEnabled == flag)
+		if (m_bAudioEnabled)
 		{
 			if (m_iCurrentLevel <= 2)
 			{
@@ -77,8 +76,7 @@ public class InGameMusicManager : MonoBehaviour
 
 	public virtual void ItsTimeToStartTheMusic()
 	{
-		bool flag = true;
-		if (m_bAudioEnabled == flag)
+		if (m_bAudioEnabled)
 		{
 			MusicChangeUp();
 			iTween.AudioTo(gameObject, new Hash { { "volume", 0.5f }, { "delay", 0.5f }, { "time", 6 } });
@@ -87,8 +85,7 @@ public class InGameMusicManager : MonoBehaviour
 
 	public virtual void ItsTimeToDimTheMusic()
 	{
-		bool flag = true;
-		if (m_bAudioEnabled == flag)
+		if (m_bAudioEnabled)
 		{
 			iTween.AudioTo(gameObject, new Hash { { "volume", 0.5f }, { "delay", 6.5f }, { "time", 6 } });
 		}
@@ -100,8 +97,7 @@ public class InGameMusicManager : MonoBehaviour
 	/// </summary>
 	public virtual void ItsTimeToEndTheMusic(int curLevel)
 	{
-		bool flag = true;
-		if (m_bAudioEnabled == flag)
+		if (m_bAudioEnabled)
 		{
 			// The level is stored only when audio is enabled, so a muted session keeps its old
 			// level.
@@ -119,8 +115,7 @@ public class InGameMusicManager : MonoBehaviour
 
 	public virtual void SongsDone()
 	{
-		bool flag = true;
-		if (m_bAudioEnabled == flag)
+		if (m_bAudioEnabled)
 		{
 			// EndGameMusicPlay runs only after this 0.5 s fade to zero completes, so the clip swap
 			// is never heard cutting in.
@@ -130,8 +125,7 @@ public class InGameMusicManager : MonoBehaviour
 
 	public virtual void EndGameMusicPlay()
 	{
-		bool flag = true;
-		if (m_bAudioEnabled == flag)
+		if (m_bAudioEnabled)
 		{
 			audio.clip = EndGameMusic;
 			audio.Play();

@@ -282,7 +282,6 @@ public class LevelEndScript : MonoBehaviour
 			// 40 donuts it adds about 0.33 per frame at 60 fps.
 			float points = (Time.deltaTime / (scoreIncreaseSpeed));
 			float xchange = (m_iDonutScore * points);
-			float previousCounter = m_fDonutDial;
 
 			m_fDonutDial += xchange;
 			
@@ -365,7 +364,6 @@ public class LevelEndScript : MonoBehaviour
 			
 			float points = (Time.deltaTime / (scoreIncreaseSpeed));
 			float xchange = (m_iPieScore * points);
-			float previousCounter = m_fPieDial;
 
 			m_fPieDial += xchange;
 			
@@ -437,7 +435,6 @@ public class LevelEndScript : MonoBehaviour
 			
 			float points = (Time.deltaTime / (scoreIncreaseSpeed));
 			float xchange = (m_iCakeScore * points);
-			float previousCounter = m_fCakeDial;
 
 			m_fCakeDial += xchange;
 			

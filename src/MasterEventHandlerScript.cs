@@ -116,8 +116,8 @@ public class MasterEventHandlerScript : MonoBehaviour
     {
         // Start throws if no object named SpriteManagerEventsPreFab exists in the scene;
         // ActivateEvent later replaces this manager with the caller's.
-        GameObject gameObject = GameObject.Find("SpriteManagerEventsPreFab");
-        _mySpriteManager = (SpriteManager)gameObject.GetComponent("SpriteManager");
+        GameObject spriteManagerObject = GameObject.Find("SpriteManagerEventsPreFab");
+        _mySpriteManager = (SpriteManager)spriteManagerObject.GetComponent("SpriteManager");
     }
 
     public virtual void Update()
@@ -321,19 +321,17 @@ public class MasterEventHandlerScript : MonoBehaviour
 
     public virtual void SpawnEventObjects()
     {
-        bool isTrue = true;
         // GameController must carry both GroupManagerScript and MasterSpritePreLoadContainer.
         GameObject gameController = GameObject.Find("GameController");
         GroupManagerScript groupManagerScript = (GroupManagerScript)gameController.GetComponent("GroupManagerScript");
         MasterSpritePreLoadContainer masterSpritePreLoadContainer =
             (MasterSpritePreLoadContainer)gameController.GetComponent("MasterSpritePreLoadContainer");
-        int eventType = m_iEventType;
-        if (eventType == 0)
+        if (m_iEventType == 0)
             for (int i = 0; i < Extensions.get_length(m_pathPoints); i = checked(i + 1))
             {
                 if (m_bIsTestCachedSprite)
                 {
-                    if (m_bShouldTellSpawnsToInformGameOfPathComplete == isTrue) return;
+                    if (m_bShouldTellSpawnsToInformGameOfPathComplete) return;
                     // The slot is reserved as soon as this call returns, so only a spawn that uses it
                     // asks for one.
                     int nextAvailableIndex = masterSpritePreLoadContainer.GetNextAvailableIndex(m_sSpawnEntityType);
@@ -372,12 +370,11 @@ public class MasterEventHandlerScript : MonoBehaviour
                     // The pooled sprite starts from the spawn point, as an instantiated one does.
                     gameObjectFromIndex.transform.position = new Vector3(0, 0.52f, -10.5f);
                     baseEntityEventScript.startObjectOnPath(path, m_fEntitySpeed);
-                    _mySpriteManager.AddSprite(masterSpritePreLoadContainer.GetGameObjectFromIndex(nextAvailableIndex,
-                        m_sSpawnEntityType));
+                    _mySpriteManager.AddSprite(gameObjectFromIndex);
                 }
                 else
                 {
-                    if (m_bShouldTellSpawnsToInformGameOfPathComplete == isTrue) return;
+                    if (m_bShouldTellSpawnsToInformGameOfPathComplete) return;
                     GameObject entity = (GameObject)Instantiate(m_go_EventEntity, new Vector3(0, 0.52f, -10f),
                         Quaternion.identity);
                     BaseEntityScript baseEntityScript = (BaseEntityScript)entity.GetComponent("BaseEntityScript");
@@ -403,10 +400,9 @@ public class MasterEventHandlerScript : MonoBehaviour
                     _mySpriteManager.AddSprite(entity);
                 }
             }
-        else if (eventType == 1)
+        else if (m_iEventType == 1)
         {
-            float startZ = 11.6f;
-            GameObject shooter = (GameObject)Instantiate(m_go_shooter, new Vector3(0, 0.52f, startZ),
+            GameObject shooter = (GameObject)Instantiate(m_go_shooter, new Vector3(0, 0.52f, 11.6f),
                 Quaternion.Euler(0f, 180f, 0f));
             m_goShooterRef = shooter;
             BaseEntityEventScript baseEntityEventScript =
@@ -417,17 +413,15 @@ public class MasterEventHandlerScript : MonoBehaviour
             baseEntityScript.initEntity(m_sEffect, m_iDamageVal, m_iPointVal, m_fFrequency, m_fMoveSpeed, m_sType,
                 m_bIsEventEntity, m_bIsAnimated, 0f, 1);
             baseEntityScript.SetDamageReceiveType(1);
-            float duration = m_fDurationOfEvent;
-            baseEntityEventScript.startRawkDroppingEnemy(true, duration, m_fDelayBetweenAttacks,
+            baseEntityEventScript.startRawkDroppingEnemy(true, m_fDurationOfEvent, m_fDelayBetweenAttacks,
                 m_fEntitySpeed);
             groupManagerScript.AddToPathedObjList(shooter);
             // The attack timer restarts at every spawn so the first volley waits a full delay.
             m_fShooterAttackLastTime = 0;
         }
-        else if (eventType == 2)
+        else if (m_iEventType == 2)
         {
-            float startZ = -10.4f;
-            GameObject shooter = (GameObject)Instantiate(m_go_shooter, new Vector3(0, 0.52f, startZ),
+            GameObject shooter = (GameObject)Instantiate(m_go_shooter, new Vector3(0, 0.52f, -10.4f),
                 Quaternion.Euler(0f, 180f, 0f));
             m_goShooterRef = shooter;
             BaseEntityEventScript baseEntityEventScript =
@@ -436,13 +430,12 @@ public class MasterEventHandlerScript : MonoBehaviour
             baseEntityScript.initEntity(m_sEffect, m_iDamageVal, m_iPointVal, m_fFrequency, m_fMoveSpeed, m_sType,
                 m_bIsEventEntity, m_bIsAnimated, 0f, m_iHardCodeDmgType);
             baseEntityScript.SetDamageReceiveType(1);
-            float duration = m_fDurationOfEvent;
-            baseEntityEventScript.startShootingEnemy(true, duration, m_fDelayBetweenAttacks,
+            baseEntityEventScript.startShootingEnemy(true, m_fDurationOfEvent, m_fDelayBetweenAttacks,
                 m_fEntitySpeed);
             groupManagerScript.AddToPathedObjList(shooter);
             m_fShooterAttackLastTime = 0;
         }
-        else if (eventType == 3)
+        else if (m_iEventType == 3)
             for (int j = 0; j < m_iNumMudMen; j = checked(j + 1))
             {
                 // A start code other than tl, tr, bl or br keeps z at 0, facing 0, and top-left
@@ -485,11 +478,10 @@ public class MasterEventHandlerScript : MonoBehaviour
                 baseEntityScript.initEntity(m_sEffect, m_iDamageVal, m_iPointVal, m_fFrequency, m_fMoveSpeed,
                     m_sType, m_bIsEventEntity, m_bIsAnimated, 0f, m_iHardCodeDmgType);
                 baseEntityScript.SetDamageReceiveType(2);
-                float duration = m_fDurationOfEvent;
-                baseEntityEventScript.startMudMan(duration, startsAtTop, startsAtLeft);
+                baseEntityEventScript.startMudMan(m_fDurationOfEvent, startsAtTop, startsAtLeft);
                 groupManagerScript.AddToPathedObjList(mudMan);
             }
-        else if (eventType == 4)
+        else if (m_iEventType == 4)
             for (int k = 0; k < m_iNumTrackingEntities; k = checked(k + 1))
             {
                 GameObject tracker = (GameObject)Instantiate(m_go_EventEntity, new Vector3(0, 0.52f, -10f),

@@ -50,10 +50,10 @@ public class MasterSpritePreLoadContainer : MonoBehaviour
             m_go_aBatsPreLoad[j] = (GameObject)Instantiate(m_goBatReference, new Vector3(0f, 0f, -500f),
                 Quaternion.identity);
             m_bBatsInUseAry[j] = false;
-            BaseEntityScript baseEntityScript2 =
+            BaseEntityScript baseEntityScript =
                 (BaseEntityScript)m_go_aBatsPreLoad[j].GetComponent("BaseEntityScript");
-            baseEntityScript2.m_bIsEventEntity = true;
-            baseEntityScript2.SetPreLoad(true);
+            baseEntityScript.m_bIsEventEntity = true;
+            baseEntityScript.SetPreLoad(true);
         }
 
         for (int k = 0; k < Extensions.get_length(m_go_aBeetlesPreLoad); k = checked(k + 1))
@@ -61,10 +61,10 @@ public class MasterSpritePreLoadContainer : MonoBehaviour
             m_go_aBeetlesPreLoad[k] = (GameObject)Instantiate(m_goBeetleReference,
                 new Vector3(0f, 0f, -500f), Quaternion.identity);
             m_bBeetlesInUseAry[k] = false;
-            BaseEntityScript baseEntityScript3 =
+            BaseEntityScript baseEntityScript =
                 (BaseEntityScript)m_go_aBeetlesPreLoad[k].GetComponent("BaseEntityScript");
-            baseEntityScript3.m_bIsEventEntity = true;
-            baseEntityScript3.SetPreLoad(true);
+            baseEntityScript.m_bIsEventEntity = true;
+            baseEntityScript.SetPreLoad(true);
         }
 
         GroupManagerScript groupManagerScript = (GroupManagerScript)m_go_MainGame.GetComponent("GroupManagerScript");
@@ -78,9 +78,7 @@ public class MasterSpritePreLoadContainer : MonoBehaviour
     /// </summary>
     public virtual int GetNextAvailableIndex(string typeID)
     {
-        bool isTrue = true;
-        int index;
-        index = default(int);
+        int index = 0;
         bool found = false;
         if (typeID == "bird")
         {
@@ -114,7 +112,7 @@ public class MasterSpritePreLoadContainer : MonoBehaviour
         }
 
         int result;
-        if (found == isTrue)
+        if (found)
         {
             if (typeID == "bird") m_bBirdsInUseAry[index] = true;
             else if (typeID == "bat") m_bBatsInUseAry[index] = true;
@@ -152,42 +150,36 @@ public class MasterSpritePreLoadContainer : MonoBehaviour
         {
             m_bBirdsInUseAry[idx] = false;
             iTween.Stop(m_go_aBirdsPreLoad[idx]);
-            float parkZ = -50.7f;
-            Vector3 vector = m_go_aBirdsPreLoad[idx].transform.position;
-            vector.z = parkZ;
-            m_go_aBirdsPreLoad[idx].transform.position = vector;
-            int parkX = 50;
-            Vector3 vector2 = m_go_aBirdsPreLoad[idx].transform.position;
-            vector2.x = parkX;
-            m_go_aBirdsPreLoad[idx].transform.position = vector2;
+            Vector3 position = m_go_aBirdsPreLoad[idx].transform.position;
+            position.z = -50.7f;
+            m_go_aBirdsPreLoad[idx].transform.position = position;
+            position = m_go_aBirdsPreLoad[idx].transform.position;
+            position.x = 50;
+            m_go_aBirdsPreLoad[idx].transform.position = position;
             m_go_aBirdsPreLoad[idx].rigidbody.velocity = Vector3.zero;
         }
         else if (typeID == "bat")
         {
             m_bBatsInUseAry[idx] = false;
             iTween.Stop(m_go_aBatsPreLoad[idx]);
-            float parkZ = -50.7f;
-            Vector3 vector3 = m_go_aBatsPreLoad[idx].transform.position;
-            vector3.z = parkZ;
-            m_go_aBatsPreLoad[idx].transform.position = vector3;
-            int parkX = -50;
-            Vector3 vector4 = m_go_aBatsPreLoad[idx].transform.position;
-            vector4.x = parkX;
-            m_go_aBatsPreLoad[idx].transform.position = vector4;
+            Vector3 position = m_go_aBatsPreLoad[idx].transform.position;
+            position.z = -50.7f;
+            m_go_aBatsPreLoad[idx].transform.position = position;
+            position = m_go_aBatsPreLoad[idx].transform.position;
+            position.x = -50;
+            m_go_aBatsPreLoad[idx].transform.position = position;
             m_go_aBatsPreLoad[idx].rigidbody.velocity = Vector3.zero;
         }
         else if (typeID == "beetle")
         {
             m_bBeetlesInUseAry[idx] = false;
             iTween.Stop(m_go_aBeetlesPreLoad[idx]);
-            float parkZ = -50.7f;
-            Vector3 vector5 = m_go_aBeetlesPreLoad[idx].transform.position;
-            vector5.z = parkZ;
-            m_go_aBeetlesPreLoad[idx].transform.position = vector5;
-            int parkX = 0;
-            Vector3 vector6 = m_go_aBeetlesPreLoad[idx].transform.position;
-            vector6.x = parkX;
-            m_go_aBeetlesPreLoad[idx].transform.position = vector6;
+            Vector3 position = m_go_aBeetlesPreLoad[idx].transform.position;
+            position.z = -50.7f;
+            m_go_aBeetlesPreLoad[idx].transform.position = position;
+            position = m_go_aBeetlesPreLoad[idx].transform.position;
+            position.x = 0;
+            m_go_aBeetlesPreLoad[idx].transform.position = position;
             m_go_aBeetlesPreLoad[idx].rigidbody.velocity = Vector3.zero;
         }
     }
@@ -223,20 +215,17 @@ public class MasterSpritePreLoadContainer : MonoBehaviour
     /// </summary>
     public virtual void ResetAllPreLoadEntities()
     {
-        bool isTrue = true;
         for (int i = 0; i < Extensions.get_length(m_go_aBirdsPreLoad); i = checked(i + 1))
         {
-            if (m_bBirdsInUseAry[i] == isTrue)
+            if (m_bBirdsInUseAry[i])
             {
                 iTween.Stop(m_go_aBirdsPreLoad[i]);
-                float parkX = 50.7f;
-                Vector3 vector = m_go_aBirdsPreLoad[i].transform.position;
-                vector.x = parkX;
-                m_go_aBirdsPreLoad[i].transform.position = vector;
-                float parkZ = -50.7f;
-                Vector3 vector2 = m_go_aBirdsPreLoad[i].transform.position;
-                vector2.z = parkZ;
-                m_go_aBirdsPreLoad[i].transform.position = vector2;
+                Vector3 position = m_go_aBirdsPreLoad[i].transform.position;
+                position.x = 50.7f;
+                m_go_aBirdsPreLoad[i].transform.position = position;
+                position = m_go_aBirdsPreLoad[i].transform.position;
+                position.z = -50.7f;
+                m_go_aBirdsPreLoad[i].transform.position = position;
                 m_go_aBirdsPreLoad[i].rigidbody.velocity = Vector3.zero;
             }
 
@@ -245,17 +234,15 @@ public class MasterSpritePreLoadContainer : MonoBehaviour
 
         for (int j = 0; j < Extensions.get_length(m_go_aBatsPreLoad); j = checked(j + 1))
         {
-            if (m_bBatsInUseAry[j] == isTrue)
+            if (m_bBatsInUseAry[j])
             {
                 iTween.Stop(m_go_aBatsPreLoad[j]);
-                float parkX = -50.7f;
-                Vector3 vector3 = m_go_aBatsPreLoad[j].transform.position;
-                vector3.x = parkX;
-                m_go_aBatsPreLoad[j].transform.position = vector3;
-                float parkZ = -50.7f;
-                Vector3 vector4 = m_go_aBatsPreLoad[j].transform.position;
-                vector4.z = parkZ;
-                m_go_aBatsPreLoad[j].transform.position = vector4;
+                Vector3 position = m_go_aBatsPreLoad[j].transform.position;
+                position.x = -50.7f;
+                m_go_aBatsPreLoad[j].transform.position = position;
+                position = m_go_aBatsPreLoad[j].transform.position;
+                position.z = -50.7f;
+                m_go_aBatsPreLoad[j].transform.position = position;
                 m_go_aBatsPreLoad[j].rigidbody.velocity = Vector3.zero;
             }
 
@@ -264,13 +251,12 @@ public class MasterSpritePreLoadContainer : MonoBehaviour
 
         for (int k = 0; k < Extensions.get_length(m_go_aBeetlesPreLoad); k = checked(k + 1))
         {
-            if (m_bBeetlesInUseAry[k] == isTrue)
+            if (m_bBeetlesInUseAry[k])
             {
                 iTween.Stop(m_go_aBeetlesPreLoad[k]);
-                float parkZ = -50.7f;
-                Vector3 vector5 = m_go_aBeetlesPreLoad[k].transform.position;
-                vector5.z = parkZ;
-                m_go_aBeetlesPreLoad[k].transform.position = vector5;
+                Vector3 position = m_go_aBeetlesPreLoad[k].transform.position;
+                position.z = -50.7f;
+                m_go_aBeetlesPreLoad[k].transform.position = position;
                 m_go_aBeetlesPreLoad[k].rigidbody.velocity = Vector3.zero;
             }
 

@@ -13,15 +13,15 @@ public class TrophyGoToFromMain : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        MainMenuScript GOScript = (MainMenuScript)this.MenuGUIController.GetComponent("MainMenuScript");
+        MainMenuScript menuScript = (MainMenuScript)this.MenuGUIController.GetComponent("MainMenuScript");
         // TrophyPressed is a coroutine and is started on the menu script's own object.
-        GOScript.StartCoroutine_Auto(GOScript.TrophyPressed());
+        menuScript.StartCoroutine_Auto(menuScript.TrophyPressed());
     }
 
     public virtual void OnPressBtn()
     {
-        MainMenuScript GOScript = (MainMenuScript)this.MenuGUIController.GetComponent("MainMenuScript");
-        GOScript.StartCoroutine_Auto(GOScript.TrophyPressed());
+        MainMenuScript menuScript = (MainMenuScript)this.MenuGUIController.GetComponent("MainMenuScript");
+        menuScript.StartCoroutine_Auto(menuScript.TrophyPressed());
     }
 
     public virtual void Update()

@@ -7,11 +7,10 @@ public class TrophyMusicScript : MonoBehaviour
     public bool m_bAudioEnabled;
     public virtual void  Start ()
     {
-        bool bOK = true;
         // Any nonzero saved SoundEnabled value counts as on; a missing key defaults to 0, so music
         // stays silent.
         m_bAudioEnabled = !(PlayerPrefs.GetInt("SoundEnabled", 0) == 0);
-        if (m_bAudioEnabled == bOK)
+        if (m_bAudioEnabled)
             audio.Play();
     }
     

@@ -534,10 +534,7 @@ public class TrophyTrackerScript : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("H1A", hell1LevelSaved + 1);
 				if (Application.platform == RuntimePlatform.IPhonePlayer)
-                {
-                    string achievementName = "AllHell1L" + (hell1LevelSaved + 1);
-                    GameCenterBinding.reportAchievement(achievementName, 100.0f);
-                }
+					GameCenterBinding.reportAchievement("AllHell1L" + (hell1LevelSaved + 1), 100.0f);
 				if (hell1LevelSaved == 0)
                 {
                     m_go_TrophyGUITexture.color = color1;
@@ -559,10 +556,7 @@ public class TrophyTrackerScript : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("H1A", 4);
 				if (Application.platform == RuntimePlatform.IPhonePlayer)
-                {
-                    string achievementName = "AllHell1L4";
-                    GameCenterBinding.reportAchievement(achievementName, 100.0f);
-                }
+					GameCenterBinding.reportAchievement("AllHell1L4", 100.0f);
                 StartCoroutine(RunGUI());
 				m_go_TrophyGUITexture.color = color4;
 				m_go_TrophyGUIText.text = PerfectAchieveText8d;
@@ -580,10 +574,7 @@ public class TrophyTrackerScript : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("H2A", hell2LevelSaved + 1);
 				if (Application.platform == RuntimePlatform.IPhonePlayer)
-                {
-                    string achievementName = "AllHell2L" + (hell2LevelSaved + 1);
-                    GameCenterBinding.reportAchievement(achievementName, 100.0f);
-                }
+					GameCenterBinding.reportAchievement("AllHell2L" + (hell2LevelSaved + 1), 100.0f);
 				if (hell2LevelSaved == 0)
                 {
                     m_go_TrophyGUITexture.color = color1;
@@ -605,10 +596,7 @@ public class TrophyTrackerScript : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("H2A", 4);
 				if (Application.platform == RuntimePlatform.IPhonePlayer)
-                {
-                    string achievementName = "AllHell2L4";
-                    GameCenterBinding.reportAchievement(achievementName, 100.0f);
-                }
+					GameCenterBinding.reportAchievement("AllHell2L4", 100.0f);
                 StartCoroutine(RunGUI());
 				m_go_TrophyGUITexture.color = color4;
 				m_go_TrophyGUIText.text = PerfectAchieveText9d;
@@ -1090,10 +1078,9 @@ public class TrophyTrackerScript : MonoBehaviour
         // Stopping any running tween first lets a second trophy in quick succession restart the
         // slide from the bottom. Without it, two MoveTo tweens would fight over the same position.
         iTween.Stop(gameObject);
-        float newY = -3.5f;
-		Vector3 floaty = transform.position;
-        floaty.y = newY;
-        transform.position = floaty;
+		Vector3 bannerPosition = transform.position;
+        bannerPosition.y = -3.5f;
+        transform.position = bannerPosition;
         iTween.MoveTo(gameObject, iTween.Hash("y", -3, "time", 1, "onComplete", "GoBackDown", "easetype", "easeInOutQuad"));
 		// This flag only feeds SaveCollectVals, which turns it into the persistent "NewTrophy"
 		// marker. It is set on every banner, including level and time trophies.

@@ -10,18 +10,16 @@ public class WebLinkHandler : MonoBehaviour
         // Only reacts at normal size, when x scale is 0.24 or less; an enlarged button ignores
         // clicks.
         if(this.gameObject.transform.localScale.x <= 0.24f) {
-            MainMenuScript CharScript;
-            CharScript = (MainMenuScript) MenuGUIController.GetComponent("MainMenuScript");
-            CharScript.NomWebLinkClicked();
+            MainMenuScript menuScript = (MainMenuScript) MenuGUIController.GetComponent("MainMenuScript");
+            menuScript.NomWebLinkClicked();
         }
     }
     
     public virtual void  OnPressBtn ()
     {
         if(this.gameObject.transform.localScale.x <= 0.24f) {
-            MainMenuScript CharScript;
-            CharScript = (MainMenuScript) MenuGUIController.GetComponent("MainMenuScript");
-            CharScript.NomWebLinkClicked();
+            MainMenuScript menuScript = (MainMenuScript) MenuGUIController.GetComponent("MainMenuScript");
+            menuScript.NomWebLinkClicked();
         }
     }
     
