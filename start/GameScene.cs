@@ -110,7 +110,7 @@ public static partial class Scenes
 		GroupControllerScript first = groups[0].GetComponent<GroupControllerScript>();
 		first.m_go_Levels[1] = EventLevel(groups[0], 0, 2).gameObject;
 		GroupControllerScript events = groups[3].GetComponent<GroupControllerScript>();
-		for (int kind = 0; kind < 5; kind++) events.m_go_Levels[kind] = EventLevel(groups[3], kind, 2).gameObject;
+		for (int kind = 0; kind < events.m_go_Levels.Length; kind++) events.m_go_Levels[kind] = EventLevel(groups[3], kind, 2).gameObject;
 		events.m_go_Levels[0].GetComponent<MasterEventHandlerScript>().m_bIsTestCachedSprite = true;
 		game.m_gos_GroupTypes = groups;
 		game.m_iLevelAdvanceValues = new[] { 100, 200, 300, 400, 1000000 };
@@ -134,12 +134,12 @@ public static partial class Scenes
 		StinkyColor colors = fart.AddComponent<StinkyColor>();
 		fart.AddComponent<Renderer>();
 		colors.m_FartColors = new Color[7];
-		for (int i = 0; i < 7; i++) colors.m_FartColors[i] = new Color(0.3f + i * 0.1f, 0.8f - i * 0.1f, 0.2f);
+		for (int i = 0; i < colors.m_FartColors.Length; i++) colors.m_FartColors[i] = new Color(0.3f + i * 0.1f, 0.8f - i * 0.1f, 0.2f);
 		GameObject bars = Make("FartBars", 0.1f, 0.9f);
 		FartControllerScript fartBars = bars.AddComponent<FartControllerScript>();
 		fartBars.m_go_Stinky = fart;
 		fartBars.m_go_FartBarArray = new GameObject[7];
-		for (int i = 0; i < 7; i++)
+		for (int i = 0; i < fartBars.m_go_FartBarArray.Length; i++)
 		{
 			fartBars.m_go_FartBarArray[i] = Button("FartBar" + (i + 1), 0.1f, 0.9f, bars.transform);
 			fartBars.m_go_FartBarArray[i].AddComponent<FartBarWidthManager>();

@@ -23,7 +23,7 @@ public static partial class Scenes
 		MainMenuScript script = menu.AddComponent<MainMenuScript>();
 		script.m_sWebAddress = "http://www.example.com/nom";
 		script.m_go_HelpPages = new GameObject[3];
-		for (int i = 0; i < 3; i++) (script.m_go_HelpPages[i] = Make("HelpPage" + (i + 1), 0, 0, menu.transform)).active = false;
+		for (int i = 0; i < script.m_go_HelpPages.Length; i++) (script.m_go_HelpPages[i] = Make("HelpPage" + (i + 1), 0, 0, menu.transform)).active = false;
 		(script.m_go_BlackBack = Cover("BlackBack", 0, menu.transform)).active = false;
 		menu.AddComponent<AudioSource>();
 		MainMenuAudioManager audio = menu.AddComponent<MainMenuAudioManager>();
@@ -72,7 +72,7 @@ public static partial class Scenes
 	{
 		GameObject story = Make("Storyboard");
 		Animation anim = story.AddComponent<Animation>();
-		for (int i = 0; i < 9; i++)
+		for (int i = 0; i < StoryLengths.Length; i++)
 		{
 			AnimationClip clip = new AnimationClip { name = "story" + (i + 1), length = StoryLengths[i] };
 			anim.AddClip(clip, clip.name);
