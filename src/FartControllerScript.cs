@@ -44,14 +44,9 @@ public class FartControllerScript : MonoBehaviour {
 		m_iIndexToDrain = m_iStinkyGroundPoundLevel;
 		if(m_go_FartBarArray.Length > 0) {
 			for(var i  = 0; i < m_go_FartBarArray.Length; i++) {
-				if(i < m_iIndexToDrain) {
+				if(i <= m_iIndexToDrain) {
 					var startFartWidth  = m_go_FartBarArray[i].transform.localScale.x / 0.16f;
 					// The callback goes to each bar, so every bar needs FartBarWidthManager.
-					var iTweenValues  = iTween.Hash(new object[]{"from",startFartWidth, "to",0, "time",barDrainTime, "onupdate","resetBarWidth", "easetype","linear"});
-					iTween.ValueTo(m_go_FartBarArray[i], iTweenValues);
-					iTween.ScaleTo(tapText, new Hashtable{{ "x", 0 },{ "y", 0 },{ "time", 0.5f },});
-				} else if(i == m_iIndexToDrain) {
-					var startFartWidth  = m_go_FartBarArray[i].transform.localScale.x / 0.16f;
 					var iTweenValues  = iTween.Hash(new object[]{"from",startFartWidth, "to",0, "time",barDrainTime, "onupdate","resetBarWidth", "easetype","linear"});
 					iTween.ValueTo(m_go_FartBarArray[i], iTweenValues);
 					iTween.ScaleTo(tapText, new Hashtable{{ "x", 0 },{ "y", 0 },{ "time", 0.5f },});
